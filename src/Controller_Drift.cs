@@ -55,7 +55,7 @@ public class Controller_Drift : MonoBehaviour
             is_drifting = false;
             // When the drift ends, the points are added to the total, cut to a whole number, and
             // the drift score is reset.
-            Controller_Drift_Total.drift_total = (int)(Controller_Drift_Total.drift_total + drift);
+            drift_total = (int)(drift_total + drift);
             drift = 0;
         }
 

@@ -171,18 +171,21 @@ public class GarageTests : SceneTest
     [Fact]
     public void Padlocks_whose_flag_is_1_go_at_start_by_name_or_by_number()
     {
+        Button_Locker_item_i.locker_item_i_07 = 1;
         Button_Locker_item_j.locker_item_j_05 = 1;
         Button_Locker_item_j.locker_item_j_06 = 0;
         Button_Locker_item_k.locker_item_k_03 = 1;
         Button_Locker_item_l.locker_item_l_04 = 1;
         Make<Button_Locker_item_j>("j5").locker_item_j = 5;
         Make<Button_Locker_item_j>("j6").locker_item_j = 6;
+        Make<Button_Locker_item_i>("locker_07");
         Make<Button_Locker_item_k>("locker_03");
         Make<Button_Locker_item_l>("locker_04");
         Make<Button_Locker_item_l>("locker_09");
         Engine.Frame();
         Assert.Null(GameObject.Find("j5"));
         Assert.NotNull(GameObject.Find("j6"));
+        Assert.Null(GameObject.Find("locker_07"));
         Assert.Null(GameObject.Find("locker_03"));
         Assert.Null(GameObject.Find("locker_04"));
         Assert.NotNull(GameObject.Find("locker_09"));

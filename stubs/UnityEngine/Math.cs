@@ -22,8 +22,6 @@ namespace UnityEngine
 
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-
-        public override string ToString() { return "(" + x.ToString("f2") + ", " + y.ToString("f2") + ", " + z.ToString("f2") + ")"; }
     }
 
     public struct Quaternion
@@ -73,7 +71,7 @@ namespace UnityEngine
         /// </summary>
         public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime)
         {
-            double omega = 2 / Math.Max(0.0001, smoothTime);
+            double omega = 2.0 / smoothTime;
             double offset = current - target;
             double decay = Math.Exp(-omega * Time.deltaTime);
             double carried = (currentVelocity + omega * offset) * Time.deltaTime;

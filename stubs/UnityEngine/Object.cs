@@ -77,8 +77,7 @@ namespace UnityEngine
         /// <summary>Calls the named method on every script of this object; a coroutine method is started.</summary>
         public void SendMessage(string methodName, SendMessageOptions options)
         {
-            foreach (Component component in components.ToArray())
-                if (component is MonoBehaviour behaviour) Engine.Call(behaviour, methodName);
+            Engine.Broadcast(this, methodName);
         }
 
         /// <summary>The first live scene object with this name, or null.</summary>

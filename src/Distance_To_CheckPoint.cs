@@ -33,8 +33,8 @@ public class Distance_To_CheckPoint : MonoBehaviour
             // Refreshes five times a second and shows whole metres.
             yield return new WaitForSeconds(0.2f);
 
-            distance = Vector3.Distance(player.transform.position, checkpoint.transform.position);
-            GetComponent<Text>().text = distance.ToString("f0") + "m";
+            float distance_now = Vector3.Distance(player.transform.position, checkpoint.transform.position);
+            GetComponent<Text>().text = distance_now.ToString("f0") + "m";
         }
     }
 }

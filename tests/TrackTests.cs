@@ -129,10 +129,10 @@ public class TrackTests : SceneTest
         Engine.Run(0.35f);
         Assert.Equal("876m", distance.text);
 
-        Engine.Run(0.8f);
         car.transform.position = new Vector3(0, 0, 100.4f);
         Engine.Run(0.25f);
         Assert.Equal("776m", distance.text);
+        Engine.Run(0.6f);
         Assert.Equal(50.2f, bar.localPosition.x, 3);
     }
 

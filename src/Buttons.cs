@@ -78,19 +78,17 @@ public class Buttons : MonoBehaviour
 
     void Update()
     {
-        bool BUTTON = true;
-
         //BUTTON RIGHT
         if (right)
         {
             // Only press and release edges are read, so the flag stays on while the key is held.
             // The right, left and up toggles choose which keys this instance listens to.
-            if (Input.GetKeyDown("right") == BUTTON)
+            if (Input.GetKeyDown("right"))
             {
                 Player.turn_right = true;
             }
 
-            if (Input.GetKeyUp("right") == BUTTON)
+            if (Input.GetKeyUp("right"))
             {
                 Player.turn_right = false;
             }         
@@ -99,12 +97,12 @@ public class Buttons : MonoBehaviour
         //BUTTON LEFT
         if (left)
         {
-            if (Input.GetKeyDown("left") == BUTTON)
+            if (Input.GetKeyDown("left"))
             {
                 Player.turn_left = true;
             }
 
-            if (Input.GetKeyUp("left") == BUTTON)
+            if (Input.GetKeyUp("left"))
             {
                 Player.turn_left = false;
             }       
@@ -113,7 +111,7 @@ public class Buttons : MonoBehaviour
         if (up)
         {
             // Turbo fires once per press of the up key, not while it is held.
-            if (Input.GetKeyDown("up") == BUTTON)
+            if (Input.GetKeyDown("up"))
             {
                 player.SendMessage("Turbo", SendMessageOptions.DontRequireReceiver);
             }

@@ -41,11 +41,9 @@ public class Controller_Drift : MonoBehaviour
 
     void Update()
     {
-        bool VAR = true;
-
         // A skid volume above 0.1 counts as drifting. The score grows 40 per second times
         // Controller_Times.times, so 2 gives 80 per second.
-        if (Controller.can_play == VAR && drifting.GetComponent<AudioSource>().volume > 0.1f && Player.crashed == false)
+        if (Controller.can_play == true && drifting.GetComponent<AudioSource>().volume > 0.1f && Player.crashed == false)
         {
             drift = drift + 40 * Controller_Times.times * Time.deltaTime;
             is_drifting = true;

@@ -14,11 +14,10 @@ public class Fuel_Controller : MonoBehaviour
 
     void Update()
     {
-        bool BUTTON = true;
         float vz;
         Vector3 scale;
         
-        if (Controller.can_play == BUTTON)
+        if (Controller.can_play == true)
         {
             // The gauge level is the rect's y scale. It drains 0.03 per second while playing, so a
             // full gauge of 1 empties in about 33 s.
@@ -34,7 +33,7 @@ public class Fuel_Controller : MonoBehaviour
             scale.y = 0;
             GetComponent<RectTransform>().localScale = scale;
             // The finished flag and clearing can_play make sure the score table appears only once.
-            if (Controller.can_play == BUTTON && finished == false)
+            if (Controller.can_play == true && finished == false)
             {
                 Controller.can_play = false;
                 finished = true;

@@ -25,13 +25,11 @@ public class Progress_Bar_Player : MonoBehaviour
 
     IEnumerator Progress_Bar()
     {
-        bool VAR = true;
-
         while (true)
         {
             yield return new WaitForSeconds(0.1f);
 
-            if (Controller.can_play == VAR)
+            if (Controller.can_play == true)
             {
                 //PROGRESS BAR
                 Vector3 position = GetComponent<RectTransform>().localPosition;

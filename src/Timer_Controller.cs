@@ -33,15 +33,13 @@ public class Timer_Controller : MonoBehaviour
 
     IEnumerator Time_Start()
     {
-        bool VAR = true;
-
         while (true)
         {
             yield return new WaitForSeconds(0.1f);
 
             // Takes 0.1 off every 0.1 s while playing. The timesup flag lets the score table
             // appear only once.
-            if (Controller.can_play == VAR)
+            if (Controller.can_play == true)
             {
                 if (time <= 0)
                 {

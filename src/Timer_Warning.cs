@@ -13,8 +13,6 @@ public class Timer_Warning : MonoBehaviour
 
     IEnumerator Start_Blink()
     {
-        bool VAR = true;
-
         while (true)
         {
             yield return new WaitForSeconds(0.3f);
@@ -23,7 +21,7 @@ public class Timer_Warning : MonoBehaviour
             // hidden.
             if (Timer_Controller.time < 10)
             {
-                if (GetComponent<RawImage>().enabled == VAR)
+                if (GetComponent<RawImage>().enabled == true)
                 {
                     GetComponent<RawImage>().enabled = false;
                 }

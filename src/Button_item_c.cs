@@ -67,10 +67,8 @@ public class Button_item_c : MonoBehaviour {
 		// Find returns null if no object named Audio_Controller exists, and SendMessage would then
 		// throw. DontRequireReceiver only covers a found object lacking Audio_Tune.
 		GameObject.Find("Audio_Controller").SendMessage("Audio_Tune", SendMessageOptions.DontRequireReceiver);
-		return;
 	}
 
 	public virtual void Main() {
-		return;
 	}
 }

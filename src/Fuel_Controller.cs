@@ -14,16 +14,14 @@ public class Fuel_Controller : MonoBehaviour
 
     void Update()
     {
-        float vz;
         Vector3 scale;
         
         if (Controller.can_play == true)
         {
             // The gauge level is the rect's y scale. It drains 0.03 per second while playing, so a
             // full gauge of 1 empties in about 33 s.
-            vz = GetComponent<RectTransform>().localScale.y - 0.03f * Time.deltaTime;  
             scale = GetComponent<RectTransform>().localScale;
-            scale.y = vz;
+            scale.y = GetComponent<RectTransform>().localScale.y - 0.03f * Time.deltaTime;
             GetComponent<RectTransform>().localScale = scale;
         }
 
@@ -59,9 +57,8 @@ public class Fuel_Controller : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
 
         // Adds 0.4 after half a second. Any excess is cut back to 1 by Update.
-        float vz = GetComponent<RectTransform>().localScale.y + 0.2f * 2;
         Vector3 scale = GetComponent<RectTransform>().localScale;
-        scale.y = vz;
+        scale.y = GetComponent<RectTransform>().localScale.y + 0.4f;
         GetComponent<RectTransform>().localScale = scale;
     }
 

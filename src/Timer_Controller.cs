@@ -10,7 +10,7 @@ public class Timer_Controller : MonoBehaviour
     /// s.
     /// </summary>
     [System.NonSerialized]
-    public static float time = 1.0f * 30;
+    public static float time = 30;
     [System.NonSerialized]
     public static bool timesup;
 
